@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Net.NetworkInformation;
 using System.Collections;
 
@@ -14,6 +15,7 @@ namespace PortFlowMonitor
         private double initialBytesReceived = 0;
         private double bytesSentSpeed = 0;
         private double bytesReceivedSpeed = 0;
+        private Stopwatch sinceLastReading = Stopwatch.StartNew();
         public event InterfaceRemoved removed;
 
         public InterfaceTrafficFetcher() { }
@@ -59,10 +61,12 @@ namespace PortFlowMonitor
                 }
             }
 
-            // Kilobits moved since the previous reading, not per second. For example, 2048 more
-            // bytes sent gives 2048 * 8 / 1024 = 16.
-            bytesSentSpeed = ((bytesSend - initialBytesSent) * 8)/(1024);
-            bytesReceivedSpeed = ((bytesReceived - initialBytesReceived) * 8)/(1024);
+            // Kilobits per second since the previous reading. For example, 2048 more bytes sent
+            // over half a second gives 2048 * 8 / 1024 / 0.5 = 32.
+            double seconds = sinceLastReading.Elapsed.TotalSeconds;
+            sinceLastReading.Restart();
+            bytesSentSpeed = ((bytesSend - initialBytesSent) * 8)/(1024 * seconds);
+            bytesReceivedSpeed = ((bytesReceived - initialBytesReceived) * 8)/(1024 * seconds);
             
             speeds = AddSpeeds(this.bytesSentSpeed, this.bytesReceivedSpeed);            
             // The baseline moves only after the speeds are computed, so the next call measures

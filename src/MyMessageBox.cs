@@ -205,11 +205,14 @@ namespace PortFlowMonitor
         public MyMessageBox()
         {
             this.InitializeComponent();
+            // Each box starts with no answer, so one closed with the close icon gives none.
+            Button_id = null;
+            isOkClicked = false;
         }
 
         /// <summary>
-        /// The value is "1" for OK and "2" for Cancel. The close icon sets nothing, so the value
-        /// left by an earlier dialog is returned, or null if there was none.
+        /// The value is "1" for OK and "2" for Cancel. The close icon sets nothing, so a box
+        /// closed with it returns null.
         /// </summary>
         public static string ShowBox(string txtMessage)
         {
@@ -247,7 +250,7 @@ namespace PortFlowMonitor
         }
 
         /// <summary>
-        /// This keeps the last OK/Cancel choice from any dialog. The close icon does not change it.
+        /// True when the last box shown was closed with OK.
         /// </summary>
         public static bool OK
         {
