@@ -206,17 +206,17 @@ namespace PortFlowMonitor
 		{
 			// DrawRectangle's outline reaches X + Width, so 1 is subtracted to stay inside. For a
 			// 413-pixel-wide strip the right edge lands on column 412.
-			e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.WhiteSmoke)), this.tableLayoutPanel_clmtitle.ClientRectangle.X, this.tableLayoutPanel_clmtitle.ClientRectangle.Y, this.tableLayoutPanel_clmtitle.ClientRectangle.Width - 1, this.tableLayoutPanel_clmtitle.ClientRectangle.Height - 1);
+			e.Graphics.DrawRectangle(Pens.WhiteSmoke, this.tableLayoutPanel_clmtitle.ClientRectangle.X, this.tableLayoutPanel_clmtitle.ClientRectangle.Y, this.tableLayoutPanel_clmtitle.ClientRectangle.Width - 1, this.tableLayoutPanel_clmtitle.ClientRectangle.Height - 1);
 		}
 
 		private void panel_checkboxes_Paint(object sender, PaintEventArgs e)
 		{
-			e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.LightSlateGray)), this.panel_checkboxes.ClientRectangle.X, this.panel_checkboxes.ClientRectangle.Y, this.panel_checkboxes.ClientRectangle.Width - 1, this.panel_checkboxes.ClientRectangle.Height - 1);
+			e.Graphics.DrawRectangle(Pens.LightSlateGray, this.panel_checkboxes.ClientRectangle.X, this.panel_checkboxes.ClientRectangle.Y, this.panel_checkboxes.ClientRectangle.Width - 1, this.panel_checkboxes.ClientRectangle.Height - 1);
 		}
 
 		private void ColumnChooserForm_Paint(object sender, PaintEventArgs e)
 		{
-			e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.LightSlateGray)), this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
+			e.Graphics.DrawRectangle(Pens.LightSlateGray, this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
 		}
 
 		private void pictureBox_clmok_MouseDown(object sender, MouseEventArgs e)
@@ -305,7 +305,7 @@ namespace PortFlowMonitor
 
 		private void tableLayoutPanel1_Paint(object sender, PaintEventArgs e)
 		{
-			e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.LightSlateGray)), this.tableLayoutPanel1.ClientRectangle.X, this.tableLayoutPanel1.ClientRectangle.Y, this.tableLayoutPanel1.ClientRectangle.Width - 1, this.tableLayoutPanel1.ClientRectangle.Height - 1);
+			e.Graphics.DrawRectangle(Pens.LightSlateGray, this.tableLayoutPanel1.ClientRectangle.X, this.tableLayoutPanel1.ClientRectangle.Y, this.tableLayoutPanel1.ClientRectangle.Width - 1, this.tableLayoutPanel1.ClientRectangle.Height - 1);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -41,9 +41,10 @@ namespace PortFlowMonitor
                     }
                     catch (Exception e)
                     {
-                        // A failing adapter adds nothing to the sum and is reported to
-                        // subscribers.
+                        // A failing adapter is reported to subscribers, and the pass gives no
+                        // reading: a sum without it would read as a drop and move the baseline.
                         removed(interfaceList[i]);
+                        return null;
                     }
                 }
             else
@@ -57,7 +58,10 @@ namespace PortFlowMonitor
                 }
                 catch (Exception e)
                 {
+                    // No reading either: zero counts would give a negative speed and a zero
+                    // baseline.
                     removed(device);
+                    return null;
                 }
             }
 

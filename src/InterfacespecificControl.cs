@@ -67,6 +67,11 @@ namespace PortFlowMonitor
         private string warning = "Warning";
         private NetworkInterface[] interfaceList;
         private XYChart xychart;
+        /// <summary>
+        /// Held by the sampling thread while it reads and stores a sample, and by the UI thread
+        /// while it resets the buffers for a new selection, so that neither runs inside the other.
+        /// </summary>
+        private readonly object sampleLock = new object();
         #endregion PRIVATE FIELDS
         #region DELEGATE AND EVENT DECLARATION
         public delegate void BandwidthExceeded();
@@ -631,25 +636,38 @@ namespace PortFlowMonitor
             // updateInterval on its next pass.
             while (true)
             {
-                /*   Invoke the method to get the bandwidth values     */
-                interfaceTrafficData = interfaceTraffic.getBandWidth(selectedIndex, interfaceList);
-                if (interfaceTrafficData != null)
+                lock (sampleLock)
                 {
-                    // The first non-null reading after startup or after a selection change is
-                    // never charted. Only readings after it are shifted into the arrays.
-                    if (isFirstValueNeeded == false)
+                    /*   Invoke the method to get the bandwidth values     */
+                    interfaceTrafficData = interfaceTraffic.getBandWidth(selectedIndex, interfaceList);
+                    if (interfaceTrafficData != null)
                     {
-                        uploadSpeed = interfaceTraffic.shiftDataArray(uploadSpeed, (double)interfaceTrafficData["uploadSpeed"]);
-                        downloadSpeed = interfaceTraffic.shiftDataArray(downloadSpeed, (double)interfaceTrafficData["downloadSpeed"]);
-                        timeStamps = interfaceTraffic.shiftTimeArray(timeStamps, DateTime.Now);
+                        // The first non-null reading after startup or after a selection change is
+                        // never charted. Only readings after it are shifted into the arrays.
+                        if (isFirstValueNeeded == false)
+                        {
+                            uploadSpeed = interfaceTraffic.shiftDataArray(uploadSpeed, (double)interfaceTrafficData["uploadSpeed"]);
+                            downloadSpeed = interfaceTraffic.shiftDataArray(downloadSpeed, (double)interfaceTrafficData["downloadSpeed"]);
+                            timeStamps = interfaceTraffic.shiftTimeArray(timeStamps, DateTime.Now);
+                        }
+                        isFirstValueNeeded = false;
                     }
-                    isFirstValueNeeded = false;
                 }
                 // While stopped, samples are still gathered and shifted in; only the redraw is
                 // skipped.
                 if (isRunning)
                 {
-                    drawChart();
+                    // The chart's viewer belongs to the UI thread, so the chart is drawn there
+                    // while this thread waits. Once the control is gone, Invoke throws and
+                    // nothing is drawn.
+                    try
+                    {
+                        this.Invoke(new MethodInvoker(drawChart));
+                    }
+                    catch (Exception)
+                    {
+
+                    }
                 }
                 /*    Sleep the thread according to update millisecond specified     */
                 Thread.Sleep(updateInterval);
@@ -667,15 +685,18 @@ namespace PortFlowMonitor
             selectedInterface = comboBox_interface.Text;
             // Item 0 is always "All Connections", so a nonzero index is one higher than the
             // matching position in interfaceList.
-            selectedIndex   = comboBox_interface.SelectedIndex;
-            interfaceTraffic.clearOldValues();
-            // Fresh arrays reset the newest timestamp to DateTime.MinValue, which hides the series
-            // until new samples arrive.
-            uploadSpeed = new double[sampleSize];
-            downloadSpeed = new double[sampleSize];
-            timeStamps = new DateTime[sampleSize];
-            // This makes the next reading for the new selection get discarded as well.
-            isFirstValueNeeded = true;
+            lock (sampleLock)
+            {
+                selectedIndex   = comboBox_interface.SelectedIndex;
+                interfaceTraffic.clearOldValues();
+                // Fresh arrays reset the newest timestamp to DateTime.MinValue, which hides the
+                // series until new samples arrive.
+                uploadSpeed = new double[sampleSize];
+                downloadSpeed = new double[sampleSize];
+                timeStamps = new DateTime[sampleSize];
+                // This makes the next reading for the new selection get discarded as well.
+                isFirstValueNeeded = true;
+            }
         }
         #endregion
 
@@ -727,7 +748,10 @@ namespace PortFlowMonitor
                     xychart.addText(300, 30, "Latest Value Exceeded Threshold", "Arial Bold Italic", 8, 0xffffff, Chart.TopRight).setBackground(0xdd0000);
                     exceeded();
                 }
+                // The replaced chart's bitmap is released at once rather than by the finalizer.
+                Image oldImage = winChartViewer1.Image;
                 winChartViewer1.Image = xychart.makeImage();
+                oldImage?.Dispose();
             }
             catch (Exception)
             {
@@ -747,6 +771,11 @@ namespace PortFlowMonitor
             // BeginInvoke.
             string removedInterface = ((System.Net.NetworkInformation.NetworkInterface)sender).Name;
             comboBox_interface.Items.Remove(removedInterface);
+            // The array loses it too, so that item i after "All Connections" stays
+            // interfaceList[i - 1]. A selection that was removed falls back to "All Connections".
+            interfaceList = Array.FindAll(interfaceList, item => item.Name != removedInterface);
+            if (comboBox_interface.SelectedIndex < 0)
+                comboBox_interface.SelectedIndex = 0;
             label_status.Text = " The Interface  " + removedInterface + "  is currently down";
         }
 
@@ -976,7 +1005,7 @@ namespace PortFlowMonitor
         {
             // The width and height are reduced by one because a one-pixel outline covers width + 1
             // pixels. Without this the right and bottom edges would fall outside the client area.
-            e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.LightSlateGray)),
+            e.Graphics.DrawRectangle(Pens.LightSlateGray,
                 tableLayoutPanel_top.ClientRectangle.X,
                 tableLayoutPanel_top.ClientRectangle.Y,
                 tableLayoutPanel_top.ClientRectangle.Width - 1,

@@ -50,8 +50,7 @@ namespace PortFlowMonitor
         }
 
         /// <summary>
-        /// Raised from the sampling thread on every redraw while the newest value is over the
-        /// threshold.
+        /// Raised on every redraw while the newest value is over the threshold.
         /// </summary>
         private void interfacespecificControl1_exceeded()
         {

@@ -220,6 +220,7 @@ namespace PortFlowMonitor
             messageBox = new MyMessageBox();
             messageBox.label_msg.Text = txtMessage;
             messageBox.ShowDialog();
+            messageBox.Dispose();
             return Button_id;
         }
 
@@ -231,6 +232,7 @@ namespace PortFlowMonitor
             messageBox.Text = title;
             messageBox.pictureBox_info.Image = image;
             messageBox.ShowDialog();
+            messageBox.Dispose();
             return Button_id;
         }
 
@@ -246,6 +248,7 @@ namespace PortFlowMonitor
                 messageBox.pictureBox_cancel.Visible = false;
             }           
             messageBox.ShowDialog();
+            messageBox.Dispose();
             return Button_id;
         }
 
@@ -280,7 +283,7 @@ namespace PortFlowMonitor
         {
             // DrawRectangle fills one pixel past the given width and height. Subtracting 1 keeps
             // the right and bottom edges visible: a 295-wide panel is drawn from x 0 to 294.
-            e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.LightSlateGray)), this.tableLayoutPanel_msgbox.ClientRectangle.X, this.tableLayoutPanel_msgbox.ClientRectangle.Y, this.tableLayoutPanel_msgbox.Width - 1, this.tableLayoutPanel_msgbox.Height - 1);
+            e.Graphics.DrawRectangle(Pens.LightSlateGray, this.tableLayoutPanel_msgbox.ClientRectangle.X, this.tableLayoutPanel_msgbox.ClientRectangle.Y, this.tableLayoutPanel_msgbox.Width - 1, this.tableLayoutPanel_msgbox.Height - 1);
         }
 
         private void pictureBox_close_Click(object sender, EventArgs e)

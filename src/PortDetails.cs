@@ -58,6 +58,8 @@ namespace PortFlowMonitor
                     // The name is stored before anything that can throw, so it is kept even if the
                     // lookups fail.
                     process = value;
+                    // A counter from an earlier set is released before it is replaced.
+                    procinfo?.Dispose();
                     procinfo = new PerformanceCounter("Process", "% Processor Time", value);
                     // The first NextValue call on a processor-time counter always returns 0, so it
                     // is read once here to make the next CPUUSAGE read a real rate.
@@ -67,15 +69,18 @@ namespace PortFlowMonitor
                     // string literal.
                     string ps1 = (value + ".exe").Replace("\\", "\\\\").Replace("'", "\\'");
                     ObjectQuery processquery = new ObjectQuery("Select * From Win32_Process where Name='"+ps1+"'");
-                    ManagementObjectSearcher processsearcher = new ManagementObjectSearcher(processquery);
-                    foreach (ManagementObject processManagementObject in processsearcher.Get())
+                    using (ManagementObjectSearcher processsearcher = new ManagementObjectSearcher(processquery))
+                    using (ManagementObjectCollection processes = processsearcher.Get())
                     {
-                        String[] OwnerInfo = new String[2];
-                        // GetOwner fills the array in place: user at index 0, domain at index 1.
-                        // Only the first process with this name is used.
-                        processManagementObject.InvokeMethod("GetOwner", (object[])OwnerInfo);
-                        username = OwnerInfo[0].ToString();
-                        break;
+                        foreach (ManagementObject processManagementObject in processes)
+                        {
+                            String[] OwnerInfo = new String[2];
+                            // GetOwner fills the array in place: user at index 0, domain at index 1.
+                            // Only the first process with this name is used.
+                            processManagementObject.InvokeMethod("GetOwner", (object[])OwnerInfo);
+                            username = OwnerInfo[0].ToString();
+                            break;
+                        }
                     }
                 }
                 catch (Exception ex) { }

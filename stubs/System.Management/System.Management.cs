@@ -2,6 +2,7 @@
 // unimplemented. It holds only the members that PortDetails calls, and answers the one query it
 // asks: the running processes of a given name, and the user that owns each, read from /proc and
 // /etc/passwd.
+using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
@@ -18,7 +19,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private const string ProcessByName = "Select * From Win32_Process where Name='";
         private readonly ObjectQuery query;
@@ -32,7 +33,7 @@ namespace System.Management
         /// Answers "Select * From Win32_Process where Name='name.exe'", with backslashes and single
         /// quotes escaped by a backslash, with one object per running process of that name.
         /// </summary>
-        public ManagementObject[] Get()
+        public ManagementObjectCollection Get()
         {
             string text = query.queryString;
             if (!text.StartsWith(ProcessByName) || !text.EndsWith("'"))
@@ -51,7 +52,36 @@ namespace System.Management
             ManagementObject[] found = new ManagementObject[processes.Length];
             for (int i = 0; i < processes.Length; i++)
                 found[i] = new ManagementObject(processes[i].Id);
-            return found;
+            return new ManagementObjectCollection(found);
+        }
+
+        /// <summary>
+        /// The stand-in holds no WMI connection, so there is nothing to release.
+        /// </summary>
+        public void Dispose()
+        {
+        }
+    }
+
+    public class ManagementObjectCollection : IEnumerable, IDisposable
+    {
+        private readonly ManagementObject[] objects;
+
+        internal ManagementObjectCollection(ManagementObject[] objects)
+        {
+            this.objects = objects;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return objects.GetEnumerator();
+        }
+
+        /// <summary>
+        /// Nothing to release: the objects are plain process ids.
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 

@@ -27,9 +27,12 @@ namespace PortFlowMonitor.Tests
                 InterfacespecificControl control = form.interfacespecificControl1;
                 // 100000 bytes a reading every 250 ms is about 3000 kbps, over the 1000 kbps threshold.
                 Ui.SetField(control, "interfaceList", new NetworkInterface[] { new FakeInterface("eth0") { Step = 100000 } });
+                bool drawnOffUiThread = false;
+                control.winChartViewer1.Invalidated += delegate { drawnOffUiThread |= control.InvokeRequired; };
                 form.Show();
 
                 Assert.True(Ui.WaitFor(() => form.label_alert.Text.StartsWith("Bandwidth threshold exceeded at ")), form.label_alert.Text);
+                Assert.False(drawnOffUiThread);
                 double[] upload = Ui.Field<double[]>(control, "uploadSpeed");
                 Assert.InRange(upload[upload.Length - 1], 1000, 1000000);
                 Assert.NotNull(control.winChartViewer1.Image);
@@ -94,12 +97,19 @@ namespace PortFlowMonitor.Tests
                 InterfacespecificControl control = form.interfacespecificControl1;
                 string name = NetworkInterface.GetAllNetworkInterfaces()[0].Name;
                 Assert.Contains(name, control.comboBox_interface.Items.Cast<string>());
+                // The chosen interface goes down while the fresh lookup still lists it.
+                control.comboBox_interface.SelectedIndex = 1;
                 Ui.SetField(control, "interfaceList", new NetworkInterface[] { new FakeInterface(name) { Fails = true } });
                 form.Show();
 
                 Label status = Ui.Field<Label>(control, "label_status");
                 Assert.True(Ui.WaitFor(() => status.Text.Contains(name + "  is currently down")), status.Text);
                 Assert.DoesNotContain(name, control.comboBox_interface.Items.Cast<string>());
+                // Each item after "All Connections" still names the interface measured for it, and
+                // the selection falls back to "All Connections".
+                Assert.Equal(control.comboBox_interface.Items.Cast<string>().Skip(1), Ui.Field<NetworkInterface[]>(control, "interfaceList").Select(i => i.Name));
+                Assert.Equal(0, control.comboBox_interface.SelectedIndex);
+                Assert.Equal(0, Ui.Field<int>(control, "selectedIndex"));
             }
         }
 

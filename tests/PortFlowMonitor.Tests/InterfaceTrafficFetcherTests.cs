@@ -50,19 +50,25 @@ namespace PortFlowMonitor.Tests
         }
 
         [Fact]
-        public void AFailingAdapterIsReportedRemoved()
+        public void AFailingAdapterIsReportedRemovedAndGivesNoReading()
         {
-            FakeInterface good = new FakeInterface("eth0");
+            FakeInterface good = new FakeInterface("eth0") { BytesSent = 1000000 };
             FakeInterface bad = new FakeInterface("eth1") { Fails = true };
             NetworkInterface[] list = { good, bad };
             InterfaceTrafficFetcher fetcher = new InterfaceTrafficFetcher();
             List<NetworkInterface> removed = new List<NetworkInterface>();
             fetcher.removed += removed.Add;
 
-            fetcher.getBandWidth(0, list);
-            fetcher.getBandWidth(2, list);
-
+            Assert.Null(fetcher.getBandWidth(0, list));
+            Assert.Null(fetcher.getBandWidth(2, list));
             Assert.Equal(new NetworkInterface[] { bad, bad }, removed);
+
+            // An adapter that fails once: the reading after it measures from the last good one.
+            fetcher.getBandWidth(1, list);
+            good.Fails = true;
+            Assert.Null(fetcher.getBandWidth(1, list));
+            good.Fails = false;
+            Assert.Equal(0.0, (double)fetcher.getBandWidth(1, list)["uploadSpeed"]);
         }
     }
 }
