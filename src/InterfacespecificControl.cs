@@ -124,7 +124,9 @@ namespace PortFlowMonitor
             {
                 comboBox_interface.Items.Clear();
                 addElementsToCombo(interfaceList);
-                comboBox_interface.SelectedIndex = selectedIndex;
+                // A saved index past the end of a shorter fresh list, as when the chosen adapter
+                // is unplugged, falls back to "All Connections".
+                comboBox_interface.SelectedIndex = selectedIndex < comboBox_interface.Items.Count ? selectedIndex : 0;
             }
         }
 

@@ -111,6 +111,20 @@ namespace PortFlowMonitor.Tests
                 Assert.Equal(0, control.comboBox_interface.SelectedIndex);
                 Assert.Equal(0, Ui.Field<int>(control, "selectedIndex"));
             }
+
+            using (MainForm form = new MainForm())
+            {
+                // The chosen adapter, last in the list, is gone from the fresh lookup as well.
+                InterfacespecificControl control = form.interfacespecificControl1;
+                control.comboBox_interface.Items.Add("usb0");
+                control.comboBox_interface.SelectedIndex = control.comboBox_interface.Items.Count - 1;
+                Ui.SetField(control, "interfaceList", NetworkInterface.GetAllNetworkInterfaces().Concat(new[] { new FakeInterface("usb0") { Fails = true } }).ToArray());
+                form.Show();
+
+                Label status = Ui.Field<Label>(control, "label_status");
+                Assert.True(Ui.WaitFor(() => status.Text.Contains("usb0  is currently down")), status.Text);
+                Assert.Equal(0, Ui.Field<int>(control, "selectedIndex"));
+            }
         }
 
         [Fact]
