@@ -50,14 +50,11 @@ namespace PortFlowMonitor
         }
 
         /// <summary>
-        /// Raised on every redraw while the newest value is over the threshold.
+        /// Raised on every redraw, on the UI thread, while the newest value is over the threshold.
         /// </summary>
         private void interfacespecificControl1_exceeded()
         {
-            this.BeginInvoke(new MethodInvoker(delegate
-            {
-                label_alert.Text = "Bandwidth threshold exceeded at " + DateTime.Now.ToString("HH:mm:ss");
-            }));
+            label_alert.Text = "Bandwidth threshold exceeded at " + DateTime.Now.ToString("HH:mm:ss");
         }
 
         private void button_columns_Click(object sender, EventArgs e)
