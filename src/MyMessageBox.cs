@@ -362,9 +362,9 @@ namespace PortFlowMonitor
                 // The control took mouse capture on the press. It has to release it, or the system
                 // move loop gets no further mouse input.
                 ReleaseCapture();
-                // 0xa1 and 2 are WM_NCLBUTTONDOWN and HT_CAPTION. Windows then treats the press as
-                // one on a caption and runs its own move loop, which drags this borderless form.
-                SendMessage(base.Handle, 0xa1, 2, 0);
+                // Windows then treats the press as one on a caption and runs its own move loop,
+                // which drags this borderless form.
+                SendMessage(base.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
                 base.Invalidate(true);
             }
         }
