@@ -9,8 +9,8 @@ namespace PortFlowMonitor
     {
         PerformanceCounter procinfo;
         int threads;
-        string protocol = null; string localAddress = null; string remoteAddress = null; int processId = (int)0; string state = null; int localPort = (int)0; int remotePort = (int)0;
-        string process = null; double bytesSent = (double)0; double bytesReceived = (double)0; long memoryusage = (long)0; string username = null; string basepriority = null; int priority = (int)0;
+        string protocol = null; string localAddress = null; string remoteAddress = null; int processId = 0; string state = null; int localPort = 0; int remotePort = 0;
+        string process = null; double bytesSent = 0; double bytesReceived = 0; long memoryusage = 0; string username = null; string basepriority = null; int priority = 0;
         #region variables
 
         public string PROTOCOL
@@ -67,8 +67,8 @@ namespace PortFlowMonitor
                     // Counter instance names have no ".exe" but Win32_Process.Name does.
                     // Backslashes and single quotes are escaped to keep the name inside the WQL
                     // string literal.
-                    string ps1 = (value + ".exe").Replace("\\", "\\\\").Replace("'", "\\'");
-                    ObjectQuery processquery = new ObjectQuery("Select * From Win32_Process where Name='"+ps1+"'");
+                    string exeName = (value + ".exe").Replace("\\", "\\\\").Replace("'", "\\'");
+                    ObjectQuery processquery = new ObjectQuery("Select * From Win32_Process where Name='"+exeName+"'");
                     using (ManagementObjectSearcher processsearcher = new ManagementObjectSearcher(processquery))
                     using (ManagementObjectCollection processes = processsearcher.Get())
                     {
@@ -77,7 +77,7 @@ namespace PortFlowMonitor
                             String[] OwnerInfo = new String[2];
                             // GetOwner fills the array in place: user at index 0, domain at index 1.
                             // Only the first process with this name is used.
-                            processManagementObject.InvokeMethod("GetOwner", (object[])OwnerInfo);
+                            processManagementObject.InvokeMethod("GetOwner", OwnerInfo);
                             username = OwnerInfo[0].ToString();
                             break;
                         }
@@ -105,7 +105,7 @@ namespace PortFlowMonitor
         {
             get 
             {
-                float returnvalue = (float)0;
+                float returnvalue = 0;
                 try
                 {
                     // Each read gives the load since the previous read, and it can go above 100 on
