@@ -62,7 +62,7 @@ namespace PortFlowMonitor
         private int bandwidthThreshold =1000;
         private int updateInterval = 250;
         private bool isRunning = true;
-        private bool isexceeded = false;
+        private bool isInputInvalid = false;
         private bool isMouseEventsRequired = true;
         private string warning = "Warning";
         private NetworkInterface[] interfaceList;
@@ -737,15 +737,14 @@ namespace PortFlowMonitor
                     layer.addDataSet(uploadSpeed, 0xff0000);
                     layer.addDataSet(downloadSpeed, 0x0000ff);
                 }
-                double thresholdSpeed = bandwidthThreshold;
                 // The mark is added even before any data, so the threshold line always shows.
-                Mark thresholdmark = xychart.yAxis().addMark(thresholdSpeed, 0xff0000, "Threshold  = " + bandwidthThreshold);
+                Mark thresholdmark = xychart.yAxis().addMark(bandwidthThreshold, 0xff0000, "Threshold  = " + bandwidthThreshold);
                 thresholdmark.setAlignment(Chart.Left);
                 thresholdmark.setBackground(0xffcccc);
                 // Only the newest upload and download values are tested, and equality does not
                 // count as exceeding. The exceeded event is raised on every redraw for as long as
                 // a newest value stays above the threshold.
-                if ((uploadSpeed[uploadSpeed.Length - 1] > thresholdSpeed) || (downloadSpeed[downloadSpeed.Length - 1] > thresholdSpeed))
+                if ((uploadSpeed[uploadSpeed.Length - 1] > bandwidthThreshold) || (downloadSpeed[downloadSpeed.Length - 1] > bandwidthThreshold))
                 {
                     xychart.addText(300, 30, "Latest Value Exceeded Threshold", "Arial Bold Italic", 8, 0xffffff, Chart.TopRight).setBackground(0xdd0000);
                     exceeded();
@@ -811,7 +810,7 @@ namespace PortFlowMonitor
         /// <param name="e"> EventArgs </param>
         private void pictureBox_start_Click(object sender, EventArgs e)
         {
-            // The -1 and 1000 defaults are never applied. A parse failure sets isexceeded through
+            // The -1 and 1000 defaults are never applied. A parse failure sets isInputInvalid through
             // the error methods, and that sends the click down the branch that skips assignment.
             int updation = -1;
             int bandwidth = 1000;
@@ -845,7 +844,7 @@ namespace PortFlowMonitor
             // When either value failed, both boxes are reopened with their text selected and the
             // flag is cleared. The next click therefore validates again instead of staying stuck
             // on the error.
-            if (isexceeded)
+            if (isInputInvalid)
             {
                 isMouseEventsRequired = false;
                 textcontrol_thrsld.IsEditable = true;
@@ -854,7 +853,7 @@ namespace PortFlowMonitor
                 textcontrol_thrsld.text_value.SelectionLength = textcontrol_thrsld.text_value.Text.Length;
                 textcontrol_update.text_value.SelectionStart = 0;
                 textcontrol_update.text_value.SelectionLength = textcontrol_update.text_value.Text.Length;
-                isexceeded = false;
+                isInputInvalid = false;
                 this.pictureBox_stop.Image = Resources.Reset_Default;
             }
             else
@@ -908,7 +907,7 @@ namespace PortFlowMonitor
         {
             // Stops redrawing until a later valid Start click sets isRunning again.
             isRunning = false;
-            isexceeded = true;
+            isInputInvalid = true;
             MyMessageBox.ShowBox(" Please ensure the update interval is within below limits \n Min  :  250ms \n Max  : 5000ms",
                 warning, Resources.Warning_icon, false);
         }
@@ -919,7 +918,7 @@ namespace PortFlowMonitor
         private void errorForBandwidth()
         {
             isRunning = false;
-            isexceeded = true;
+            isInputInvalid = true;
             MyMessageBox.ShowBox(" Maximum configurable threshold for bandwidth usage is \n   \n Max :1000000 kbps", 
                 warning, Resources.Warning_icon, false);
 
